@@ -78,8 +78,14 @@ namespace Scrambler
             }
 
             string dvaluereplacement = ReplaceDoubleValue(s);
-            if(dvaluereplacement != null)
+            if(dvaluereplacement != null && (Replacements == null || !Replacements.ContainsKey(dvaluereplacement))) // on a clash, fall through to the schemes below
+            {
+                if (Replacements != null)
+                {
+                    Replacements[dvaluereplacement] = s;
+                }
                 return dvaluereplacement;
+            }
             
             StringBuilder scheme = new StringBuilder(s);
             while (true)
