@@ -62,7 +62,7 @@ namespace Scrambler
                 WordCount++;
                 string replacement;
                 float f;
-                if (float.TryParse(s, out f)) // it's a number so just use numbers
+                if (float.TryParse(s, out f) && !float.IsInfinity(f) && !float.IsNaN(f)) // it's a number so just use numbers
                 {
                     replacement = WordCount.ToString();
                 }
@@ -87,6 +87,7 @@ namespace Scrambler
                 return dvaluereplacement;
             }
             
+            ExtraChars = 0; // extra chars left over from an earlier word must not shorten this one
             StringBuilder scheme = new StringBuilder(s);
             while (true)
             {
@@ -122,7 +123,7 @@ namespace Scrambler
                 return null;
             }
             double v;
-            if(!double.TryParse(s, out v))
+            if(!double.TryParse(s, out v) || double.IsInfinity(v) || double.IsNaN(v)) // the words Infinity and NaN parse too
             {
                 return null;
             }

@@ -10,7 +10,7 @@ namespace Scrambler.Tests
 {
     public class ScramblerTests : IDisposable
     {
-        private const string Text = "Quixotic Zebra, NASA  measured 12.5 mph 2024 marmalade!";
+        private const string Text = "Quixotic Zebra, NASA  measured 12.5 mph 2024 Infinity marmalade!";
         private static readonly byte[] Picture = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3, 4, 5, 6, 7, 8 };
         private static readonly Uri DocumentUri = new Uri("/word/document.xml", UriKind.Relative);
         private static readonly Uri PictureUri = new Uri("/word/media/image1.png", UriKind.Relative);
@@ -113,7 +113,7 @@ namespace Scrambler.Tests
         [Fact]
         public void CompactNumbersTheWords()
         {
-            Assert.Equal("[1] [2] [3]  [4] 5 [6] 7 [8]", ReadText(Scramble(false, true, null, Input)));
+            Assert.Equal("[1] [2] [3]  [4] 5 [6] 7 [8] [9]", ReadText(Scramble(false, true, null, Input)));
         }
 
         [Fact]
@@ -149,6 +149,18 @@ namespace Scrambler.Tests
             Assert.Equal(Text, ReadText(restored));
             Assert.Equal(Picture, ReadPicture(restored));
             Assert.Equal(PartUris(Input), PartUris(restored)); // the hidden data is gone
+        }
+
+        [Fact]
+        public void AWordAfterShortWordsHaveClashedKeepsItsLength()
+        {
+            TextReplacer textReplacer = new TextReplacer(File.ReadAllLines(Path.Combine(DataDir, "words.txt")), false, "secret", false);
+            foreach (string word in new[] { "a", "a", "a" }) // words.txt has two one-letter words, so the third "a" clashes
+            {
+                textReplacer.ReplaceText(word);
+            }
+
+            Assert.Equal("document".Length, textReplacer.ReplaceText("document").Length);
         }
 
         [Fact]
