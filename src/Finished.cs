@@ -22,7 +22,7 @@ namespace Scrambler
 
         private void cmd_OpenFile_Click(object sender, EventArgs e)
         {
-             Process.Start(lbl_OutputFilename.Text);
+            Process.Start(lbl_OutputFilename.Text);
         }
 
         private void cmd_OpenFolder_Click(object sender, EventArgs e)

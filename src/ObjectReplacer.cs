@@ -12,16 +12,16 @@ namespace Scrambler
         private string DataDir;
         private Dictionary<string, byte[]> Replacements = new Dictionary<string, byte[]>();
 
-                public ObjectReplacer(string dataDir, string password, bool decrypt)
-                {
-                    Decrypt = decrypt;
-                    Password = password;
-                    DataDir = dataDir;
-                    if (Password != null)
-                    {
-                        Replacements = new Dictionary<string, byte[]>();
-                    }
-                }
+        public ObjectReplacer(string dataDir, string password, bool decrypt)
+        {
+            Decrypt = decrypt;
+            Password = password;
+            DataDir = dataDir;
+            if (Password != null)
+            {
+                Replacements = new Dictionary<string, byte[]>();
+            }
+        }
 
         public string ReplacePart(PackagePart pp)
         {
