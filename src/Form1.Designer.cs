@@ -31,11 +31,11 @@ namespace Scrambler
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.cmd_Go = new System.Windows.Forms.Button();
             this.txt_InputFile = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lbl_InputFile = new System.Windows.Forms.Label();
             this.rdo_Unscramble = new System.Windows.Forms.RadioButton();
             this.txt_Password = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.cmd_Exit = new System.Windows.Forms.Button();
+            this.lbl_Mode = new System.Windows.Forms.Label();
             this.cmd_Browse = new System.Windows.Forms.Button();
             this.dlg_OpenFile = new System.Windows.Forms.OpenFileDialog();
             this.lbl_OutputFile = new System.Windows.Forms.Label();
@@ -63,14 +63,14 @@ namespace Scrambler
             this.txt_InputFile.TabIndex = 1;
             this.txt_InputFile.TextChanged += new System.EventHandler(this.txt_InputFile_TextChanged);
             // 
-            // label1
+            // lbl_InputFile
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 9);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(212, 13);
-            this.label1.TabIndex = 2;
-            this.label1.Text = "Select a file to scramble - MUST BE .DOCX";
+            this.lbl_InputFile.AutoSize = true;
+            this.lbl_InputFile.Location = new System.Drawing.Point(12, 9);
+            this.lbl_InputFile.Name = "lbl_InputFile";
+            this.lbl_InputFile.Size = new System.Drawing.Size(212, 13);
+            this.lbl_InputFile.TabIndex = 2;
+            this.lbl_InputFile.Text = "Select a file to scramble - MUST BE .DOCX";
             // 
             // rdo_Unscramble
             // 
@@ -90,24 +90,24 @@ namespace Scrambler
             this.txt_Password.TabIndex = 8;
             this.txt_Password.UseSystemPasswordChar = true;
             // 
-            // button1
+            // cmd_Exit
             // 
-            this.button1.Location = new System.Drawing.Point(440, 369);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(69, 28);
-            this.button1.TabIndex = 11;
-            this.button1.Text = "Exit";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.cmd_Exit.Location = new System.Drawing.Point(440, 369);
+            this.cmd_Exit.Name = "cmd_Exit";
+            this.cmd_Exit.Size = new System.Drawing.Size(69, 28);
+            this.cmd_Exit.TabIndex = 11;
+            this.cmd_Exit.Text = "Exit";
+            this.cmd_Exit.UseVisualStyleBackColor = true;
+            this.cmd_Exit.Click += new System.EventHandler(this.cmd_Exit_Click);
             // 
-            // label2
+            // lbl_Mode
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(15, 83);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(91, 13);
-            this.label2.TabIndex = 11;
-            this.label2.Text = "Scrambling mode:";
+            this.lbl_Mode.AutoSize = true;
+            this.lbl_Mode.Location = new System.Drawing.Point(15, 83);
+            this.lbl_Mode.Name = "lbl_Mode";
+            this.lbl_Mode.Size = new System.Drawing.Size(91, 13);
+            this.lbl_Mode.TabIndex = 11;
+            this.lbl_Mode.Text = "Scrambling mode:";
             // 
             // cmd_Browse
             // 
@@ -186,11 +186,11 @@ namespace Scrambler
             this.Controls.Add(this.lbl_Password);
             this.Controls.Add(this.lbl_OutputFile);
             this.Controls.Add(this.cmd_Browse);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.lbl_Mode);
+            this.Controls.Add(this.cmd_Exit);
             this.Controls.Add(this.txt_Password);
             this.Controls.Add(this.rdo_Unscramble);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lbl_InputFile);
             this.Controls.Add(this.txt_InputFile);
             this.Controls.Add(this.cmd_Go);
             this.Name = "Form1";
@@ -204,11 +204,11 @@ namespace Scrambler
 
         private System.Windows.Forms.Button cmd_Go;
         private System.Windows.Forms.TextBox txt_InputFile;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lbl_InputFile;
         private System.Windows.Forms.RadioButton rdo_Unscramble;
         private System.Windows.Forms.TextBox txt_Password;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button cmd_Exit;
+        private System.Windows.Forms.Label lbl_Mode;
         private System.Windows.Forms.Button cmd_Browse;
         private System.Windows.Forms.OpenFileDialog dlg_OpenFile;
         private System.Windows.Forms.Label lbl_OutputFile;

@@ -92,7 +92,7 @@ namespace Scrambler
             cmd_Go.Enabled = fileExists;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void cmd_Exit_Click(object sender, EventArgs e)
         {
             Application.Exit();
         }
